@@ -82,6 +82,7 @@ public GameObject NextTarget;
                 stay.GetComponentInParent<Rigidbody>().isKinematic = true;
                 Debug.Log("levelcompletd");
                 GameObject.Find("GameController").GetComponent<GameController>().SendMessage("LevelCompleted");
+                StartCoroutine(Delay());
                 
             }
         }
