@@ -23,7 +23,7 @@ public class Scene {
 		LevelObjectives objective = o.AddComponent<LevelObjectives>();
 		objective.NextTarget = next;
 		objective.isLatTraget = !next;
-		if (!next) objective.Enum_Vlaue = LevelObjectives.SelectAnimationsss.Drop;
+		if (!next) objective.Enum_Vlaue = LevelObjectives.SelectAnimations.Drop;
 		return o;
 	}
 

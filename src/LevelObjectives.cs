@@ -10,11 +10,11 @@ public class LevelObjectives : MonoBehaviour {
 public GameObject NextTarget;
     public bool isLatTraget;
 
-    public enum SelectAnimationsss
+    public enum SelectAnimations
     {
         pickup, Drop
     }
-    public SelectAnimationsss Enum_Vlaue;
+    public SelectAnimations Enum_Vlaue;
 
     public GameObject pickup_animation;
     public GameObject Drop_animation;
@@ -23,11 +23,11 @@ public GameObject NextTarget;
 	void Start () 
     {
 
-        if (Enum_Vlaue == SelectAnimationsss.pickup)
+        if (Enum_Vlaue == SelectAnimations.pickup)
         {
             Debug.Log("Pick--Up" + gameObject.name); 
         }
-        else if (Enum_Vlaue == SelectAnimationsss.Drop)
+        else if (Enum_Vlaue == SelectAnimations.Drop)
         {
             Debug.Log("Drop--Up" + gameObject.name);
         }
