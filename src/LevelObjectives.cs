@@ -38,9 +38,9 @@ public GameObject NextTarget;
 
         
 	}
-	void OnTriggerEnter(Collider stay)
+	void OnTriggerEnter(Collider col)
 	{
-        if (stay.gameObject.tag == "CARCollision")
+        if (col.gameObject.tag == "CARCollision")
         {
             // Chained target: reveal the next one and hide everything on this one so it cannot
             // fire again.
@@ -73,13 +73,13 @@ public GameObject NextTarget;
                 gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 
 
-                stay.GetComponentInParent<Rigidbody>().isKinematic = true;
+                col.GetComponentInParent<Rigidbody>().isKinematic = true;
             }
             // Checked independently of NextTarget, so a last target that still has a NextTarget
             // also completes the level.
             if (isLatTraget)
             {
-                stay.GetComponentInParent<Rigidbody>().isKinematic = true;
+                col.GetComponentInParent<Rigidbody>().isKinematic = true;
                 Debug.Log("levelcompletd");
                 GameObject.Find("GameController").GetComponent<GameController>().SendMessage("LevelCompleted");
                 StartCoroutine(Delay());
