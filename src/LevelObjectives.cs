@@ -47,7 +47,7 @@ public GameObject NextTarget;
             if (NextTarget != null)
             {
                 NextTarget.SetActive(true);
-                (gameObject.GetComponent(typeof(Renderer)) as Renderer).enabled = false;
+                gameObject.GetComponent<Renderer>().enabled = false;
                 GameObject.Find("GameController").GetComponent<GameController>().SendMessage("NextObjective_Message_Display");
                 Debug.Log("showmessage");
                 
@@ -58,7 +58,7 @@ public GameObject NextTarget;
                 // Collider is disabled last, so the same contact is not counted twice.
                 if (gameObject.GetComponent("SphereCollider"))
                 {
-                    (gameObject.GetComponent("SphereCollider") as SphereCollider).enabled = false;
+                    gameObject.GetComponent<SphereCollider>().enabled = false;
                 }
             }
             else
@@ -67,9 +67,9 @@ public GameObject NextTarget;
                 // car's rigidbody is frozen to hold it at the drop point.
                 if (gameObject.GetComponent("SphereCollider"))
                 {
-                    (gameObject.GetComponent("SphereCollider") as SphereCollider).enabled = false;
+                    gameObject.GetComponent<SphereCollider>().enabled = false;
                 }
-                (gameObject.GetComponent(typeof(Renderer)) as Renderer).enabled = false;
+                gameObject.GetComponent<Renderer>().enabled = false;
                 gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 
 
